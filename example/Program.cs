@@ -95,9 +95,8 @@ public static class Jogo
                     for (int i = (int)Math.Round(float.Parse(p[1]) * 10); i > 0; i--) SceneManager.Frame(.1f);
                     break;
                 case "botao":
-                    var botao = GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components)
-                        .FirstOrDefault(c => c.GetType().GetMethod(p[1]) != null);
-                    botao?.GetType().GetMethod(p[1]).Invoke(botao, null);
+                    var botao = GameObject.Active().Select(c => (c, m: c.GetType().GetMethod(p[1]))).FirstOrDefault(b => b.m != null);
+                    botao.m?.Invoke(botao.c, null);
                     SceneManager.Frame(0);
                     break;
                 default:

@@ -47,7 +47,7 @@ namespace UnityEngine
             return c;
         }
 
-        internal static IEnumerable<Component> Active() => all.Where(g => g.activeSelf).SelectMany(g => g.components).ToList();
+        public static IEnumerable<Component> Active() => all.Where(g => g.activeSelf).SelectMany(g => g.components).ToList();
     }
 
     public class Component
